@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MainPanel : Panel
+{
+
+    [Header("Scripts")]
+    public ChooseSkin chooseSkin;
+}

@@ -1,0 +1,4 @@
+// Stand-in for UnityEngine.HeaderAttribute.
+namespace UnityEngine;
+
+public class HeaderAttribute(string header) : System.Attribute;

@@ -1,0 +1,4 @@
+// Stand-in for UnityEngine.RectTransform.
+namespace UnityEngine;
+
+public class RectTransform : Transform;
