@@ -28,7 +28,6 @@ public static class Scene
             }
     }
 
-    // saveJson is the device's stored save, else null for a new game.
     public static void Load(string saveJson)
     {
         GameObject managers = new("Managers");
@@ -103,8 +102,10 @@ public static class Scene
                 PlayerLoop.RunFrame(now - last);
             }
         }
-        else
+        else if (words[0] == "open")
             UIManager.Instance.OpenPanel(Enum.Parse<Panel.Type>(words[1]));
+        else
+            throw new InvalidOperationException("unknown command");
     }
 
     // The current panel's type, then each of its widgets that is shown.

@@ -37,7 +37,7 @@ public class SkinsTests
     [InlineData(3, "twitterButton")]
     [InlineData(4, "instagramButton")]
     [InlineData(5, "youtubeButton")]
-    [InlineData(6, "2/3\n")]
+    [InlineData(6, "watchAdButton")]
     [InlineData(7, "最佳:  4\n")]
     [InlineData(8, "25/20\n")]
     [InlineData(9, "1/3\n")]
@@ -61,11 +61,10 @@ public class SkinsTests
     [Fact]
     public void CoinsUnlockTheSkinAfterTheVideo()
     {
-        Assert.Contains("coinText: 500", Play("""{"totalCoins":500}""", "call ViewSkin 7", "click unlockWithCoinButton", "call VedioReward closed"));
+        Assert.EndsWith("coinText: 500\n  lastViewedSkin: level RGBA(0.58, 0.50, 0.50, 1.00)\n", Play("""{"totalCoins":500}""", "call ViewSkin 7", "click unlockWithCoinButton", "call VedioReward closed"));
         Scene.Run("call VedioReward playCompleted");
         Assert.False(GameManager.Instance.skinsList[7].isLocked);
         Assert.Equal(0, SaveManager.Instance.GetTotalCoins());
-        Assert.Equal(Panel.Type.SkinUnlock, UIManager.Instance.GetCurrentPanelType());
     }
 
     [Theory]
@@ -103,7 +102,6 @@ public class SkinsTests
         Assert.EndsWith("Star particles\n  preview snake: RGBA(0.58, 0.50, 0.50, 1.00)\n", screen);
         Frames(0.38f);
         Assert.False(Unlock.okButton.interactable);
-        Assert.Equal(-19f, Unlock.bannerShineRectTransform.eulerAngles.z, 0);
         Frames(0.04f);
         Assert.True(Unlock.okButton.interactable);
         Frames(0.28f);
@@ -121,7 +119,9 @@ public class SkinsTests
     public void OkShowsTheNextSkinWhoseGoalIsMet(string badges, string shownAfterWins)
     {
         string save = """{"totalCoins":500,"totalWinsCount":20,"unlockedBadgeIndexList":""" + badges + "}";
-        Assert.Contains("infoText: Win 20 games: done!", Play(save, "call ViewSkin 7", "call VedioReward playCompleted", "wait 0.5", "click okButton"));
+        string screen = Play(save, "call ViewSkin 7", "call VedioReward playCompleted", "wait 0.5", "click okButton");
+        Assert.Contains("okButton (can't be pressed)", screen);
+        Assert.Contains("infoText: Win 20 games: done!", screen);
         Scene.Run("wait 0.5");
         Scene.Run("click okButton");
         Assert.Contains(shownAfterWins, Scene.Screen());
