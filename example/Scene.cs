@@ -1,5 +1,4 @@
-// The start: builds the scene that Unity would load, then reads the player's and the host's commands, one a line,
-// and prints the screen after each.
+// The start: builds the scene Unity would load, then plays the commands read, printing the screen.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -153,8 +152,7 @@ public static class Scene
         GameManager.Instance.skinsList.Add(skin);
     }
 
-    // Fills each empty inspector field with a blank widget inside the owner, where the scene would hold art;
-    // a panel stays hidden until it is opened.
+    // Fills each empty inspector field with a blank widget, where the scene holds art; a panel stays hidden.
     private static void Fill(Component owner)
     {
         foreach (FieldInfo field in owner.GetType().GetFields())

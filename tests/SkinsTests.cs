@@ -92,6 +92,10 @@ public class SkinsTests
         SaveManager.Instance.SetSkinLastAdTime("video", System.DateTime.Now.AddHours(-1).AddSeconds(0.2));
         Scene.Run("wait 0.3");
         Assert.Contains("watchAdButton", Scene.Screen());
+        GameManager.Instance.skinsList[6].isLocked = false;
+        Scene.Run("call ViewSkin 6");
+        Frames(0.02f);
+        Assert.DoesNotContain("watchAd", Scene.Screen());
     }
 
     [Fact]

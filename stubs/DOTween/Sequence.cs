@@ -1,4 +1,4 @@
-// Stand-in for DG.Tweening.Sequence (DOTween): tweens one after another (Append) or beside the last one (Join).
+// Stand-in for DG.Tweening.Sequence (DOTween): tweens in a row, or side by side (Join).
 using System;
 using System.Collections.Generic;
 

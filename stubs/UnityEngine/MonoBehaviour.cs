@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.MonoBehaviour: Awake, OnEnable, OnDisable, Update and coroutines as in Unity.
+// Stand-in for UnityEngine.MonoBehaviour: lifecycle messages and coroutines.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;

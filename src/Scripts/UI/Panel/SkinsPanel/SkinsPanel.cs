@@ -131,7 +131,7 @@ public class SkinsPanel : Panel
 
     private void Update()
     {
-        if (lastViewedSkin.watchAdCount > 0)
+        if (!lastViewedSkin.isDefaultSkin && lastViewedSkin.isLocked && lastViewedSkin.watchAdCount > 0)
         {
             if (!watchAdButton.gameObject.activeSelf)
             {
