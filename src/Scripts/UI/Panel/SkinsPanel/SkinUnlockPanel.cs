@@ -48,7 +48,7 @@ public class SkinUnlockPanel : Panel
             if (UIManager.Instance.GetCurrentPanelType() != Panel.Type.Main)
 				GameManager.Instance.chooseColorObjects.SetActive(false);
 
-			AnalyticUtility.SendEvent("UI_Button_SkinUnlocked_Continue", default(AnalyticPlatform));
+			AnalyticUtility.SendEvent("UI_Button_SkinUnlocked_Continue");
 			AnalyticUtility.LogUI_ButtonEvent("SkinUnlocked", "Continue");
 		});
 	}

@@ -60,7 +60,7 @@ public class SkinsPanel : Panel
         exitButton.onClick.AddListener(() => {
             Debug.LogError("----exitButton-click----");
             UIManager.Instance.ReturnToPreviousPanel();
-            AnalyticUtility.SendEvent("UI_Button_SkinsPanel_Exit", default(AnalyticPlatform));
+            AnalyticUtility.SendEvent("UI_Button_SkinsPanel_Exit");
             AnalyticUtility.LogUI_ButtonEvent("SkinsPanel", "Exit");
         });
 
@@ -98,7 +98,7 @@ public class SkinsPanel : Panel
             Debug.LogError("----closePanelButton-click----");
             UIManager.Instance.ReturnToPreviousPanel();
 
-            AnalyticUtility.SendEvent("UI_Button_SkinsPanel_Exit", default(AnalyticPlatform));
+            AnalyticUtility.SendEvent("UI_Button_SkinsPanel_Exit");
             AnalyticUtility.LogUI_ButtonEvent("SkinsPanel", "Exit");
         });
 
