@@ -44,7 +44,6 @@ public class SkinsPanel : Panel
 
     [HideInInspector]
     public SkinController lastViewedSkin;
-    private SkinController tempSkinController;
     private Sequence descriptionPanelSequence;
     private Sequence failedToLoadSequence;
     private Sequence notEnoughCoinsSequence;
@@ -320,8 +319,7 @@ public class SkinsPanel : Panel
 
     public void SetDefaultSkinSnakeProperties()
     {
-        tempSkinController = GameManager.Instance.skinsList.Find(x => x.isDefaultSkin);
-        tempSkinController.properties = GameManager.Instance.snakeProperties[SaveManager.Instance.state.defaultSkinColorId];
+        GameManager.Instance.skinsList.Find(x => x.isDefaultSkin).properties = GameManager.Instance.snakeProperties[SaveManager.Instance.state.defaultSkinColorId];
     }
 
     public void ShowFailedToLoad()
