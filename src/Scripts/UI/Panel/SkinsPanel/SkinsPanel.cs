@@ -134,14 +134,14 @@ public class SkinsPanel : Panel
         {
             if (!watchAdButton.gameObject.activeSelf)
             {
-                System.DateTime skinLastAdTime = SaveManager.Instance.GetSkinLastAdTime(lastViewedSkin.UUID).AddHours(lastViewedSkin.watchAdCooldown);
-                if (skinLastAdTime <= System.DateTime.Now)
+                System.DateTime skinNextAdTime = SaveManager.Instance.GetSkinLastAdTime(lastViewedSkin.UUID).AddHours(lastViewedSkin.watchAdCooldown);
+                if (skinNextAdTime <= System.DateTime.Now)
                 {
                     SetWatchAdUI(lastViewedSkin);
                 }
                 else
                 {
-                    cooldownText.text = new System.DateTime((skinLastAdTime - System.DateTime.Now).Ticks).ToString("HH : mm : ss");
+                    cooldownText.text = new System.DateTime((skinNextAdTime - System.DateTime.Now).Ticks).ToString("HH : mm : ss");
                 }
             }
         }
@@ -293,15 +293,15 @@ public class SkinsPanel : Panel
         progressText.gameObject.SetActive(true);
         progressText.SetText("" + SaveManager.Instance.GetSkinWatchAdCount(viewedSkin.UUID) + "/" + viewedSkin.watchAdCount);
 
-        System.DateTime skinLastAdTime = SaveManager.Instance.GetSkinLastAdTime(viewedSkin.UUID).AddHours(viewedSkin.watchAdCooldown);
-        if (skinLastAdTime <= System.DateTime.Now)
+        System.DateTime skinNextAdTime = SaveManager.Instance.GetSkinLastAdTime(viewedSkin.UUID).AddHours(viewedSkin.watchAdCooldown);
+        if (skinNextAdTime <= System.DateTime.Now)
         {
             watchAdButton.gameObject.SetActive(true);
         }
         else
         {
             watchAdCooldownPanel.SetActive(true);
-            cooldownText.text = new System.DateTime((skinLastAdTime - System.DateTime.Now).Ticks).ToString("HH : mm : ss");
+            cooldownText.text = new System.DateTime((skinNextAdTime - System.DateTime.Now).Ticks).ToString("HH : mm : ss");
         }
     }
 
