@@ -379,11 +379,11 @@ public class SkinsPanel : Panel
         
     }
     
-    public void VedioReward(string ag)
+    public void VedioReward(string result)
     {
     
 		  
-		  if("playCompleted".Equals(ag))
+		  if("playCompleted".Equals(result))
 		  {
             	
             	Debug.Log("======VedioReward===========");
@@ -434,7 +434,7 @@ public class SkinsPanel : Panel
     
     
     
-    public void Vedi2oReward(string ag)
+    public void Vedi2oReward(string result)
     {
     }
     
