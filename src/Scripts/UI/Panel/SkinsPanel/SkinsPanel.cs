@@ -388,7 +388,7 @@ public class SkinsPanel : Panel
             	
             	Debug.Log("======VedioReward===========");
                
-               getReaward();
+               GetReward();
 		  }
 		  
 
@@ -440,7 +440,7 @@ public class SkinsPanel : Panel
     
     
             
-			public void getReaward()
+			public void GetReward()
 			{
 			           SaveManager.Instance.RemoveCoinsToTotalCoins(lastViewedSkin.coinCountToUnlock);
                 GameManager.Instance.UnlockSkinWithCoin(lastViewedSkin);
